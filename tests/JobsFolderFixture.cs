@@ -5,6 +5,7 @@ namespace IXVEVO.DeliveryAndStatus.Tests
     using System.IO;
 
     using IXVEVO.DeliveryAndStatus.Desktop.Models.DeliveryAndStatus;
+    using IXVEVO.DeliveryAndStatus.Desktop.ViewModels;
     using IXVEVO.Models.DeliveryAndStatus;
     using IXVEVO.Models.DeliveryAndStatus.Interfaces;
     using IXVEVO.Models.EndPoints;
@@ -12,8 +13,8 @@ namespace IXVEVO.DeliveryAndStatus.Tests
     using Stubs;
 
     /// <summary>
-    /// A temporary jobs folder with device folders, and a MEF container of the Models and Stubs
-    /// assemblies (plus the given parts), composed as the App composes them.
+    /// A temporary jobs folder with device folders, and a MEF container of the Models, ViewModels
+    /// and Stubs assemblies (plus the given parts), composed as the App composes them.
     /// </summary>
     internal sealed class JobsFolderFixture : IDisposable
     {
@@ -25,6 +26,7 @@ namespace IXVEVO.DeliveryAndStatus.Tests
             Container = new CompositionContainer(new AggregateCatalog(
                 new AssemblyCatalog(typeof(DesktopJobMonitor).Assembly),
                 new AssemblyCatalog(typeof(FolderDeliveryChannel).Assembly),
+                new AssemblyCatalog(typeof(DeliveryQueueViewModel).Assembly),
                 new TypeCatalog(parts)));
         }
 
@@ -66,6 +68,17 @@ namespace IXVEVO.DeliveryAndStatus.Tests
             };
             DesktopJobMonitor.SaveJob(job);
             return job;
+        }
+
+        /// <summary>Polls until the condition holds, failing after ten seconds.</summary>
+        public static void WaitUntil(Func<bool> condition)
+        {
+            var timeout = DateTime.UtcNow.AddSeconds(10);
+            while (!condition())
+            {
+                Xunit.Assert.True(DateTime.UtcNow < timeout, "timed out");
+                System.Threading.Thread.Sleep(20);
+            }
         }
 
         public void Dispose()
