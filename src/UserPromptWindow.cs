@@ -2,6 +2,9 @@ namespace IXVEVO.DeliveryAndStatus.Desktop.App
 {
     using System;
     using System.Windows;
+    using System.Windows.Controls;
+
+    using IXVEVO.DeliveryAndStatus.Desktop.ViewModels.Interfaces;
 
     using Native;
 
@@ -21,6 +24,19 @@ namespace IXVEVO.DeliveryAndStatus.Desktop.App
             base.OnSourceInitialized(e);
             SafeNativeMethods.RemoveMaximizeButton(this);
             this.ResizeMode = ResizeMode.NoResize;
+        }
+
+        /// <summary>The OK button of every prompt: applies the input through the data context,
+        /// with the password of the PasswordBox the button's Tag names, and closes the prompt
+        /// confirmed. A prompt missing a required field stays open.</summary>
+        protected void OnOkClick(object sender, RoutedEventArgs e)
+        {
+            var passwordBox = ((FrameworkElement)sender).Tag as PasswordBox;
+            var dataContext = this.DataContext as IUserPromptDataContext;
+            if (dataContext != null && dataContext.Accept(passwordBox == null ? null : passwordBox.Password))
+            {
+                this.DialogResult = true;
+            }
         }
         #endregion Methods
     }

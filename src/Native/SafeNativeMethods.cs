@@ -125,7 +125,7 @@ namespace IXVEVO.DeliveryAndStatus.Desktop.App.Native
         ///     To remove application icon from the window's title bar
         /// </summary>
         /// <param name="window"></param>
-        public static void RemoveIcon(Window window)
+        public static void RemoveIcon(this Window window)
         {
             Validator.ThrowIfNull(window, "window");
             // Handle is IntPtr.Zero until the window's HWND has been created, for example before
@@ -153,7 +153,7 @@ namespace IXVEVO.DeliveryAndStatus.Desktop.App.Native
         /// To remove the maximize button from Window
         /// </summary>
         /// <param name="window"></param>
-        public static void RemoveMaximizeButton(Window window)
+        public static void RemoveMaximizeButton(this Window window)
         {
             Validator.ThrowIfNull(window, "window");
             // Handle is IntPtr.Zero until the window's HWND has been created.
