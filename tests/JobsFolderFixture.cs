@@ -3,6 +3,7 @@ namespace IXVEVO.DeliveryAndStatus.Tests
     using System;
     using System.ComponentModel.Composition.Hosting;
     using System.IO;
+    using System.Xml.Serialization;
 
     using IXVEVO.DeliveryAndStatus.Desktop.Models.DeliveryAndStatus;
     using IXVEVO.DeliveryAndStatus.Desktop.ViewModels;
@@ -49,7 +50,10 @@ namespace IXVEVO.DeliveryAndStatus.Tests
             return folder;
         }
 
-        /// <summary>Writes a job file for a new document, as the sending program does.</summary>
+        /// <summary>
+        /// Drops a job file for a new document as a sending program does: written outside the
+        /// jobs folder, then moved in whole, so that the watcher never reads it half written.
+        /// </summary>
         public ContentJob DropJob(string id, string deviceFolder, string serviceType = "IPPPrinter", ContentJobState state = ContentJobState.Queued)
         {
             string document = Path.Combine(Root, id + ".prn");
@@ -66,7 +70,13 @@ namespace IXVEVO.DeliveryAndStatus.Tests
                     EndPoint = new EndPoint { Name = "Device " + id, Address = deviceFolder }
                 }
             };
-            DesktopJobMonitor.SaveJob(job);
+            string staged = Path.Combine(Root, id + ".xml");
+            using (var stream = File.Create(staged))
+            {
+                new XmlSerializer(typeof(ContentJob)).Serialize(stream, job);
+            }
+
+            File.Move(staged, Path.Combine(DesktopJobMonitor.JobsFolder, id + ".xml"));
             return job;
         }
 
