@@ -35,7 +35,7 @@ namespace IXVEVO.DeliveryAndStatus.Desktop.App.Converters
                 // This status uses a fixed resource instead of a key built from its name.
                 if (jobStatus == ViewJobStatus.Confirm_Windows_Color_Profile_Install)
                 {
-                    displayString = Resources.DeliveryContentCorruptedText;
+                    displayString = Resources.ConfirmColorProfileInstallText;
                 }
                 else
                 {
