@@ -196,6 +196,8 @@ namespace IXVEVO.DeliveryAndStatus.Desktop.App
                     shellWnd.MakeShellWindowHidden();
                     break;
                 case ShellActionKind.Open:
+                    // Raised once the deliveries have stopped for an exit: closing the main
+                    // window ends the app. The tray menu's Show raises Visible.
                     shellWnd.Close();
                     break;
                 case ShellActionKind.ExitApp:
