@@ -60,21 +60,27 @@ namespace IXVEVO.DeliveryAndStatus.Desktop.App.Behaviors
             var window = depObj as FrameworkElement;
             // This works for any FrameworkElement, not only windows. Setting the property to null
             // attaches nothing.
-            if (window != null && e.NewValue is ICommand)
+            if (window != null)
             {
-                // Each assignment of a command adds its own handler, and that handler keeps the
-                // value from its own change event. Loaded can fire more than once, for example on
+                // One handler per element runs its current command, so a new or cleared command
+                // replaces the old one. Loaded can fire more than once, for example on
                 // re-parenting, so the command can run more than once.
-                window.Loaded += (o, args) =>
-                    {
-                        var command = e.NewValue as ICommand;
-                        if (command != null)
-                        {
-                            // The command runs with a null parameter, and CanExecute is not
-                            // consulted.
-                            command.Execute(null);
-                        }
-                    };
+                window.Loaded -= OnWindowLoaded;
+                if (e.NewValue is ICommand)
+                {
+                    window.Loaded += OnWindowLoaded;
+                }
+            }
+        }
+
+        /// <summary>Runs the current command of the element that was loaded.</summary>
+        private static void OnWindowLoaded(object sender, RoutedEventArgs args)
+        {
+            var command = GetLoadedCommand((DependencyObject)sender);
+            if (command != null)
+            {
+                // The command runs with a null parameter, and CanExecute is not consulted.
+                command.Execute(null);
             }
         }
         #endregion Methods
