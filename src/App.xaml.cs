@@ -182,11 +182,17 @@ namespace IXVEVO.DeliveryAndStatus.Desktop.App
             // Keys are matched case-sensitively, so "/checkjobs" is not recognised.
             if (argDictionary.ContainsKey(SetLanguageCommandLineOption))
             {
-                // An unknown culture name throws CultureNotFoundException. This runs from the
-                // constructor, before any exception handler is registered.
-                var cultureInfo = new CultureInfo(argDictionary[SetLanguageCommandLineOption]);
-                Thread.CurrentThread.CurrentCulture = cultureInfo;
-                Thread.CurrentThread.CurrentUICulture = cultureInfo;
+                // This runs from the constructor, before any exception handler is registered, so
+                // an unknown culture name leaves the default culture instead of ending the app.
+                try
+                {
+                    var cultureInfo = new CultureInfo(argDictionary[SetLanguageCommandLineOption]);
+                    Thread.CurrentThread.CurrentCulture = cultureInfo;
+                    Thread.CurrentThread.CurrentUICulture = cultureInfo;
+                }
+                catch (CultureNotFoundException)
+                {
+                }
             }
 
             if (argDictionary.ContainsKey(CheckJobsCommandLineOption))
