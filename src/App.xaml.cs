@@ -58,8 +58,7 @@ namespace IXVEVO.DeliveryAndStatus.Desktop.App
             {
                 // This is the full path of the assembly file, including the file name, not only
                 // its folder.
-                string appPath = typeof(App).Assembly.Location;
-                return appPath;
+                return typeof(App).Assembly.Location;
             }
         }
         #endregion Properties

@@ -82,12 +82,10 @@ namespace IXVEVO.DeliveryAndStatus.Desktop.App
                 {
                     _sysTrayNotifyIcon = SystemTrayIcon.Create();
 
-                    var notifyIcon = _sysTrayNotifyIcon;
-                    var dataContext = _notificationViewModel;
                     // The context menu gets its DataContext set explicitly as well as the icon,
                     // since a popup menu does not inherit it from the icon.
-                    notifyIcon.ContextMenu.DataContext = dataContext;
-                    notifyIcon.DataContext = dataContext;
+                    _sysTrayNotifyIcon.ContextMenu.DataContext = _notificationViewModel;
+                    _sysTrayNotifyIcon.DataContext = _notificationViewModel;
 
                     _notificationViewModel.ShellCommandEvent.AddHandler(_shellEventHandler);
                     _notificationViewModel.JobStatusEvent.AddHandler(_jobDeliveryEventHandler);

@@ -41,8 +41,7 @@ namespace IXVEVO.DeliveryAndStatus.Desktop.App.Platform
         {
             // An unknown key gives null, and the cast passes null through. A resource of another
             // type throws InvalidCastException.
-            var resource = Resources.ResourceManager.GetObject(key);
-            return (Bitmap)resource;
+            return (Bitmap)Resources.ResourceManager.GetObject(key);
         }
     }
 }
