@@ -31,10 +31,8 @@ namespace IXVEVO.DeliveryAndStatus.Desktop.App.Native
         /// </summary>
         private const int WM_SETICON = 0x0080;
         private const int SWP_NOACTIVATE = 0x0010;
-        private const int GWL_STYLE = (-16);
-        // Window style
-        private const int WS_MAXIMIZEBOX = 0x10000;
-        // Maximize button
+        private const int GWL_STYLE = (-16); // Window style
+        private const int WS_MAXIMIZEBOX = 0x10000; // Maximize button
         
         /// <summary>
         ///     Gets the specified value associated with the specified window. The value is stored with GWL_STYLE or GWL_EXSTYLE.
