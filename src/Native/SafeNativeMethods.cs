@@ -167,13 +167,13 @@ namespace IXVEVO.DeliveryAndStatus.Desktop.App.Native
         }
 
         /// <summary>
-        /// The argument goes straight to SetForegroundWindow, so it must be a window handle. The
-        /// result is false when Windows declines the change.
+        /// Brings the window to the foreground. The result is false when Windows declines the
+        /// change.
         /// </summary>
-        public static bool BringToForeground(IntPtr processHandle)
+        public static bool BringToForeground(IntPtr windowHandle)
         {
-            Validator.ThrowIfNull(processHandle, "processHandle");
-            return SetForegroundWindow(processHandle);
+            Validator.ThrowIfNull(windowHandle, "windowHandle");
+            return SetForegroundWindow(windowHandle);
         }
     }
 
