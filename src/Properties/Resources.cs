@@ -24,7 +24,7 @@ namespace IXVEVO.DeliveryAndStatus.Desktop.App.Properties
 
         internal static string DeliveryQueueWindowTitle => GetString("DeliveryQueueWindowTitle");
 
-        internal static string ConfirmColorProfileInstallText => GetString("ConfirmColorProfileInstallText");
+        internal static string ConfirmColorProfileInstallText => GetString("JobStatusConfirm_Windows_Color_Profile_InstallText");
 
         internal static string JobStatusUserInteractionRequiredText => GetString("JobStatusUserInteractionRequiredText");
 
